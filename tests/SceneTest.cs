@@ -37,6 +37,9 @@ public abstract class SceneTest : IDisposable
 			Host.Frame();
 	}
 
+	protected static void Near(Color expected, Color actual) =>
+		Assert.True(Math.Abs(expected.r - actual.r) + Math.Abs(expected.g - actual.g) + Math.Abs(expected.b - actual.b) + Math.Abs(expected.a - actual.a) < 1e-4f, $"expected {expected}, got {actual}");
+
 	/// <summary>What the scripts log while the action runs.</summary>
 	protected static string Log(Action action)
 	{

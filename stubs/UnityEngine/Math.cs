@@ -34,16 +34,19 @@ namespace UnityEngine
 		public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
 		{
 			t = Mathf.Clamp01(t);
-			float lengthA = a.magnitude, lengthB = b.magnitude;
+			double lengthA = Math.Sqrt(a.x * (double)a.x + a.y * (double)a.y + a.z * (double)a.z);
+			double lengthB = Math.Sqrt(b.x * (double)b.x + b.y * (double)b.y + b.z * (double)b.z);
 			if (lengthA == 0 || lengthB == 0)
 				return Lerp(a, b, t);
-			double dot = Math.Clamp((a.x * b.x + a.y * b.y + a.z * b.z) / (lengthA * lengthB), -1.0, 1.0);
+			double dot = Math.Clamp((a.x * (double)b.x + a.y * (double)b.y + a.z * (double)b.z) / (lengthA * lengthB), -1.0, 1.0);
 			double angle = Math.Acos(dot);
 			if (Math.Sin(angle) < 1e-6)
 				return Lerp(a, b, t);
+			// Worked in doubles: near-opposite directions leave little of the float precision.
 			double weightA = Math.Sin((1 - t) * angle) / Math.Sin(angle) / lengthA;
 			double weightB = Math.Sin(t * angle) / Math.Sin(angle) / lengthB;
-			return (a * (float)weightA + b * (float)weightB) * Mathf.Lerp(lengthA, lengthB, t);
+			double length = lengthA + (lengthB - lengthA) * t;
+			return new Vector3((float)((a.x * weightA + b.x * weightB) * length), (float)((a.y * weightA + b.y * weightB) * length), (float)((a.z * weightA + b.z * weightB) * length));
 		}
 
 		public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
