@@ -120,12 +120,13 @@ public class DemoScene
 			seasonRain.rainTypePercentage = 50;
 			seasonRain.LightRain.minimumTemperature = seasonRain.HeavyRain.minimumTemperature = -10;
 			seasonRain.LightRain.maximumTemperature = seasonRain.HeavyRain.maximumTemperature = 40;
-			foreach (var colors in new[] { seasonRain.LightRain.SunRiseColorsRain, seasonRain.LightRain.DayColorsRain, seasonRain.LightRain.SunSetColorsRain, seasonRain.LightRain.NightColorsRain })
-			{
-				colors.topColor = new Color(0.4f, 0.4f, 0.45f);
-				colors.bottomColor = new Color(0.55f, 0.55f, 0.6f);
-				colors.ambientColor = new Color(0.4f, 0.4f, 0.4f);
-			}
+			foreach (var (rain, shade) in new[] { (seasonRain.LightRain, 0.5f), (seasonRain.HeavyRain, 0.3f) })
+				foreach (var colors in new[] { rain.SunRiseColorsRain, rain.DayColorsRain, rain.SunSetColorsRain, rain.NightColorsRain })
+				{
+					colors.topColor = new Color(shade, shade, shade + 0.05f);
+					colors.bottomColor = new Color(shade + 0.1f, shade + 0.1f, shade + 0.15f);
+					colors.ambientColor = new Color(shade, shade, shade);
+				}
 		}
 
 		// The demo panel
