@@ -67,6 +67,7 @@ public class DemoScene
 		sky.GeneralSettings.Helpers.sunset = sunset.transform;
 		sky.ActualTimeGame.year = 1;
 		sky.ActualTimeGame.timeSpeed = 2000;
+		sky.ColorsOfTheDay.blendTimeColor = 0.2f;
 		sky.ColorsOfTheDay.SunRiseColors.sunRiseColorTop = new Color(1, 0.6f, 0.3f);
 		sky.ColorsOfTheDay.SunRiseColors.sunRiseColorBottom = new Color(1, 0.8f, 0.5f);
 		sky.ColorsOfTheDay.DayColors.dayColorTop = new Color(0.2f, 0.5f, 1);
@@ -114,6 +115,7 @@ public class DemoScene
 		sky.Weather.weatherInGame = true;
 		sky.Weather.RainSettings.rainInGame = true;
 		sky.Weather.RainSettings.rain = scene.rain.gameObject;
+		sky.Weather.RainSettings.blendTimeLightRain = sky.Weather.RainSettings.blendTimeHeavyRain = 0.2f;
 		foreach (var seasonRain in new[] { sky.Weather.RainSettings.SpringRain, sky.Weather.RainSettings.SummerRain, sky.Weather.RainSettings.AuttumRain, sky.Weather.RainSettings.WinterRain })
 		{
 			seasonRain.rainPercentage = 30;

@@ -13,15 +13,16 @@ var sky = scene.sky;
 string Boxes() => string.Join(" | ", GUI.shown.Where(text => text.Contains(" : ")));
 string Buttons() => string.Join(" ", GUI.shown.Where(text => text.Contains("[")));
 // The phase whose top colour the sky is nearest to.
-string Sky()
+string Nearest()
 {
 	var phases = new (string name, Color top)[] {
 		("sunrise", sky.ColorsOfTheDay.SunRiseColors.sunRiseColorTop), ("day", sky.ColorsOfTheDay.DayColors.dayColorTop),
 		("sunset", sky.ColorsOfTheDay.SunSetColors.sunSetColorTop), ("night", sky.ColorsOfTheDay.NightColors.nightColorTop) };
 	var top = SkyProject.topColor;
-	var nearest = phases.OrderBy(p => Math.Abs(p.top.r - top.r) + Math.Abs(p.top.g - top.g) + Math.Abs(p.top.b - top.b)).First().name;
-	return $"sky top {top} bottom {SkyProject.bottomColor} (nearest {nearest})";
+	return phases.OrderBy(p => Math.Abs(p.top.r - top.r) + Math.Abs(p.top.g - top.g) + Math.Abs(p.top.b - top.b)).First().name;
 }
+string Sky() => $"sky top {SkyProject.topColor} bottom {SkyProject.bottomColor} (nearest {Nearest()})";
+var shownPhase = "";
 void Status() => Console.WriteLine($"{Boxes()}\n    {Sky()}; sun {sky.LightSettings.Sun.transform.position} {(sky.LightSettings.Moon.activeSelf ? "moon up" : "moon down")}; rain emission {scene.rain.emissionRate}");
 Vector2 Click(float fromRight, float y) => new Vector2(Screen.width - fromRight + 10, y + 10);
 ItemSlot Slot(int i) => scene.inventory.itemSlots[i].GetComponent<ItemSlot>();
@@ -35,7 +36,7 @@ for (int frame = 0; frame <= 1500; frame++)
 		Console.WriteLine("> click Rain");
 		Host.Frame(Click(350, 20));
 	}
-	else if (frame == 110)
+	else if (frame == 130)
 	{
 		Console.WriteLine("> click Rain again");
 		Host.Frame(Click(350, 20));
@@ -108,7 +109,8 @@ for (int frame = 0; frame <= 1500; frame++)
 		Slot(2).OnDrop(new PointerEventData());
 		Slots();
 	}
-	if (frame % 60 == 0 || frame == 102 || frame == 112)
+	if (frame % 60 == 0 || frame == 128 || frame == 132 || Nearest() != shownPhase)
 		Status();
+	shownPhase = Nearest();
 }
 Host.Quit();
