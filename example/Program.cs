@@ -23,7 +23,7 @@ string Nearest()
 }
 string Sky() => $"sky top {SkyProject.topColor} bottom {SkyProject.bottomColor} (nearest {Nearest()})";
 var shownPhase = "";
-void Status() => Console.WriteLine($"{Boxes()}\n    {Sky()}; sun {sky.LightSettings.Sun.transform.position} {(sky.LightSettings.Moon.activeSelf ? "moon up" : "moon down")}; rain emission {scene.rain.emissionRate}");
+void Status() => Console.WriteLine($"{Boxes()}\n    {Sky()}; sun {sky.LightSettings.Sun.transform.position}{(sky.LightSettings.Sun.activeSelf ? "" : " (light off)")} {(sky.LightSettings.Moon.activeSelf ? "moon up" : "moon down")}; rain emission {scene.rain.emissionRate}");
 Vector2 Click(float fromRight, float y) => new Vector2(Screen.width - fromRight + 10, y + 10);
 ItemSlot Slot(int i) => scene.inventory.itemSlots[i].GetComponent<ItemSlot>();
 void Slots() => Console.WriteLine("    slots: " + string.Join(", ", scene.inventory.itemSlots.Take(5).Select(s => s.GetComponent<ItemSlot>())

@@ -437,8 +437,8 @@ public class SkyProject : MonoBehaviour
         {
             this.divTime = 52000f;
         }
-        // Clouds are only turned off here, never back on; this line fails if clouds is unassigned.
-        if (!this.CloudSettings.cloudsInGame)
+        // Clouds are only turned off here, never back on.
+        if (!this.CloudSettings.cloudsInGame && this.CloudSettings.clouds != null)
         {
             this.CloudSettings.clouds.SetActive(false);
         }
@@ -608,8 +608,8 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        // The sun light object is switched off during rain; nothing in this method
-                        // switches it back on.
+                        // The sun light object is switched off during rain; the end of this method
+                        // switches it back on once the stop flags are cleared.
                         this.LightSettings.Sun.SetActive(false);
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
@@ -828,7 +828,7 @@ public class SkyProject : MonoBehaviour
                 }
                 this.oneTimeDay = true;
             }
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator)
+            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
             {
                 if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
                 {
@@ -1076,7 +1076,7 @@ public class SkyProject : MonoBehaviour
                 }
                 this.oneTimeSunSet = true;
             }
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator)
+            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
             {
                 if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
                 {
@@ -1496,6 +1496,10 @@ public class SkyProject : MonoBehaviour
             this.timeLerpHeavyRain = 0f;
             this.timeLerpRain = 0f;
         }
+        if (this.LightSettings.Sun != null && !this.stopSunColor)
+        {
+            this.LightSettings.Sun.SetActive(true);
+        }
     }
 
     /// <summary>
@@ -1609,9 +1613,7 @@ public class SkyProject : MonoBehaviour
                     {
                         this.SplashScreens.SplashTextures.summerSplash.GetComponent<GUITexture>().enabled = true;
                     }
-                    // Summer and autumn test terrainvar, but still use Terrain.activeTerrain and
-                    // the arrays read above, which are null when there is no active terrain.
-                    if (this.GeneralSettings.terrainvar != null)
+                    if (Terrain.activeTerrain != null)
                     {
                         if (details.Length > 0)
                         {
@@ -1625,8 +1627,8 @@ public class SkyProject : MonoBehaviour
                         }
                         if (details.Length > 2)
                         {
-                            details[2].healthyColor = this.Seasons.Spring.grassColorHealthySpring;
-                            details[2].dryColor = this.Seasons.Spring.grassColorDrySpring;
+                            details[2].healthyColor = this.Seasons.Summer.grassColorHealthySummer;
+                            details[2].dryColor = this.Seasons.Summer.grassColorHealthySummer;
                         }
                         if (details.Length > 3)
                         {
@@ -1662,7 +1664,7 @@ public class SkyProject : MonoBehaviour
                     {
                         this.SplashScreens.SplashTextures.auttumSplash.GetComponent<GUITexture>().enabled = true;
                     }
-                    if (this.GeneralSettings.terrainvar != null)
+                    if (Terrain.activeTerrain != null)
                     {
                         if (details.Length > 0)
                         {
@@ -1879,9 +1881,10 @@ public class SkyProject : MonoBehaviour
             this.frac2 = 0f;
             if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator)
             {
-                // Runs only when a Sun is assigned and dynamic light is on, but it uses the Moon,
-                // which must also be assigned.
-                this.LightSettings.Moon.SetActive(false);
+                if (this.LightSettings.Moon != null)
+                {
+                    this.LightSettings.Moon.SetActive(false);
+                }
                 // Speed is timeSpeed / divTime per second. At timeSpeed 100 and divTime 52000, the
                 // sun covers about 0.0019 of the arc each second.
                 this.frac += Time.deltaTime * (this.ActualTimeGame.timeSpeed / this.divTime);

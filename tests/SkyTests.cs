@@ -203,9 +203,32 @@ public class SkyTests : SceneTest
 		sky.Weather.weatherInGame = weatherInGame;
 		scene.rain.emissionRate = 800;
 		sky.stopColors = sky.stopSunColor = sky.stopAmbient = true;
+		scene.sunLight.SetActive(false);
 		weather.rainSettings.randomNumber = 31;
 		sky.SkyPhases();
 		Assert.Equal((emission, stopped), (scene.rain.emissionRate, sky.stopColors || sky.stopSunColor || sky.stopAmbient));
+		Assert.Equal(!stopped, scene.sunLight.activeSelf);
+	}
+
+	[Theory]
+	[InlineData("clouds")]
+	[InlineData("rain")]
+	[InlineData("moon")]
+	public void AnUnassignedPieceThatIsSwitchedOffOrUnusedStopsNoStep(string piece)
+	{
+		if (piece == "clouds")
+			(sky.CloudSettings.cloudsInGame, sky.CloudSettings.clouds) = (false, null);
+		if (piece == "rain")
+			sky.Weather.RainSettings.rain = null;
+		if (piece == "moon")
+			(sky.LightSettings.moonInGame, sky.LightSettings.Moon) = (false, null);
+		Host.Load();
+		At(8, 30);
+		Host.Frame();
+		var sunX = scene.sunLight.transform.position.x;
+		Frames(2);
+		Assert.True(scene.sunLight.transform.position.x > sunX);
+		Near(SkyProject.topColor, sky.GetComponent<MeshFilter>().sharedMesh.colors[0]);
 	}
 
 	[Fact]
