@@ -92,7 +92,7 @@ public class ItemSlot : MonoBehaviour, IPointerDownHandler, IPointerEnterHandler
 				}
 				else	{
 					// A drop back on the source slot cancels the drag without swapping.
-					transform.GetChild(0).transform.GetComponent <Image>().color = new Color(0.8f,0.8f,0.8f,1f);
+					transform.GetChild(0).transform.GetComponent <Image>().color = new Color(0.9f,0.9f,0.9f,1f);
 					Cursor.SetCursor(null,Vector2.zero,CursorMode.Auto);
 					swapItem = null;
 				}
@@ -168,7 +168,9 @@ public class ItemSlot : MonoBehaviour, IPointerDownHandler, IPointerEnterHandler
 			if (statsDisplay)
 				Destroy(statsDisplay.gameObject);
 		}
-		else
+		else	{
 			transform.GetChild(1).transform.GetComponent <Text>().text = curStack.ToString();
+			transform.GetChild(1).transform.GetComponent <Text>().enabled = curStack > 1;
+		}
 	}
 }

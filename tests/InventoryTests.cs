@@ -227,7 +227,7 @@ public class InventoryTests : SceneTest
 		Assert.Null(ItemSlot.swapItem);
 		Slot(0).OnDrag(Press(PointerEventData.InputButton.Left));
 		Slot(0).OnDrop(Press(PointerEventData.InputButton.Left));
-		Assert.Equal((null, null, 1, new Color(0.8f, 0.8f, 0.8f)), (ItemSlot.swapItem, Cursor.current, Slot(0).itemID, Icon(Slot(0)).color));
+		Assert.Equal((null, null, 1, new Color(0.9f, 0.9f, 0.9f)), (ItemSlot.swapItem, Cursor.current, Slot(0).itemID, Icon(Slot(0)).color));
 	}
 
 	[Fact]
