@@ -610,7 +610,10 @@ public class SkyProject : MonoBehaviour
                         this.stopAmbient = true;
                         // The sun light object is switched off during rain; the end of this method
                         // switches it back on once the stop flags are cleared.
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -626,7 +629,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -642,7 +648,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -655,7 +664,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -671,7 +683,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -684,7 +699,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -700,7 +718,10 @@ public class SkyProject : MonoBehaviour
                     this.stopColors = true;
                     this.stopSunColor = true;
                     this.stopAmbient = true;
-                    this.LightSettings.Sun.SetActive(false);
+                    if (this.LightSettings.Sun != null)
+                    {
+                        this.LightSettings.Sun.SetActive(false);
+                    }
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.WinterRain.rainTypePercentage && !(this.Weather.RainSettings.WinterRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.WinterRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
                         SkyProject.rainheavy = false;
@@ -715,7 +736,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -868,7 +892,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -881,7 +908,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -897,7 +927,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -910,7 +943,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -926,7 +962,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -939,7 +978,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -953,7 +995,10 @@ public class SkyProject : MonoBehaviour
                     this.stopColors = true;
                     this.stopSunColor = true;
                     this.stopAmbient = true;
-                    this.LightSettings.Sun.SetActive(false);
+                    if (this.LightSettings.Sun != null)
+                    {
+                        this.LightSettings.Sun.SetActive(false);
+                    }
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.WinterRain.rainTypePercentage && !(this.Weather.RainSettings.WinterRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.WinterRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
                         SkyProject.rainheavy = false;
@@ -968,7 +1013,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1122,7 +1170,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -1135,7 +1186,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1151,7 +1205,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -1164,7 +1221,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1180,7 +1240,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -1193,7 +1256,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1207,7 +1273,10 @@ public class SkyProject : MonoBehaviour
                     this.stopColors = true;
                     this.stopSunColor = true;
                     this.stopAmbient = true;
-                    this.LightSettings.Sun.SetActive(false);
+                    if (this.LightSettings.Sun != null)
+                    {
+                        this.LightSettings.Sun.SetActive(false);
+                    }
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.WinterRain.rainTypePercentage && !(this.Weather.RainSettings.WinterRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.WinterRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
                         SkyProject.rainheavy = false;
@@ -1222,7 +1291,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1376,7 +1448,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -1389,7 +1464,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1405,7 +1483,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -1418,7 +1499,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1434,7 +1518,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainheavy = false;
                         SkyProject.rainlight = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 800f, Time.time);
@@ -1447,7 +1534,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);
@@ -1461,7 +1551,10 @@ public class SkyProject : MonoBehaviour
                     this.stopColors = true;
                     this.stopSunColor = true;
                     this.stopAmbient = true;
-                    this.LightSettings.Sun.SetActive(false);
+                    if (this.LightSettings.Sun != null)
+                    {
+                        this.LightSettings.Sun.SetActive(false);
+                    }
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.WinterRain.rainTypePercentage && !(this.Weather.RainSettings.WinterRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.WinterRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
                         SkyProject.rainheavy = false;
@@ -1476,7 +1569,10 @@ public class SkyProject : MonoBehaviour
                         this.stopColors = true;
                         this.stopSunColor = true;
                         this.stopAmbient = true;
-                        this.LightSettings.Sun.SetActive(false);
+                        if (this.LightSettings.Sun != null)
+                        {
+                            this.LightSettings.Sun.SetActive(false);
+                        }
                         SkyProject.rainlight = false;
                         SkyProject.rainheavy = true;
                         ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(0f, 2000f, Time.time);

@@ -192,6 +192,18 @@ public class SkyTests : SceneTest
 			Near((light ? rain.SpringRain.LightRain : rain.SpringRain.HeavyRain).SunRiseColorsRain.topColor, SkyProject.topColor);
 	}
 
+	[Fact]
+	public void RainWithNoSunAssignedStillRains()
+	{
+		sky.LightSettings.Sun = null;
+		Host.Load();
+		Host.Frame();
+		Time.time = 5;
+		(weather.rainSettings.randomNumber, sky.Weather.RainSettings.randomType, sky.Temperature.actualTemperature) = (30, 80, 20);
+		sky.SkyPhases();
+		Assert.Equal((800f, true), (scene.rain.emissionRate, SkyProject.rainlight));
+	}
+
 	[Theory]
 	[InlineData(true, 0f, false)]
 	[InlineData(false, 800f, true)]
