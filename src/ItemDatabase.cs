@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 
 [System.Serializable]
 public class ItemDatabase : MonoBehaviour {

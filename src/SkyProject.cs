@@ -1,8 +1,6 @@
-using Boo.Lang;
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class SkyProject : MonoBehaviour
@@ -51,7 +49,6 @@ public class SkyProject : MonoBehaviour
     private bool oneTimeFunction2;
     private bool oneTimeFunction3;
     private bool oneTimeFunction4;
-    private bool oneTimeFunction5;
     private bool oneTimeSunRise;
     private bool oneTimeDay;
     private bool oneTimeSunSet;
@@ -60,7 +57,6 @@ public class SkyProject : MonoBehaviour
     private bool SummerTimeCheck;
     private bool AuttumTimeCheck;
     private bool WinterTimeCheck;
-    private bool oneTimeRain;
     private bool sunRise;
     private bool day;
     private bool sunSet;
@@ -118,14 +114,10 @@ public class SkyProject : MonoBehaviour
         dayMinutes = 30;
         sunSetHour = 20;
         sunSetMinutes = 45;
-        nightHour = 0x15;
+        nightHour = 21;
         nightMinutes = 30;
         PhaseOfTheDay = phaseOfTheDay.Sunrise;
         SeasonsTime = seasonsTime.Spring;
-    }
-
-    static SkyProject()
-    {
     }
 
     /// <summary>
@@ -318,16 +310,15 @@ public class SkyProject : MonoBehaviour
         // The main camera clears only depth, so the sky camera's image drawn before it stays
         // behind the scene.
         this.GeneralSettings.mainCamera.clearFlags = CameraClearFlags.Depth;
-        // Removes the sky layer from the main camera so the sky sphere is drawn by the sky camera
-        // only. The & 0x1f keeps the shift between 0 and 31, the valid layer range.
-        this.GeneralSettings.mainCamera.cullingMask = this.GeneralSettings.mainCamera.cullingMask & ~(1 << (this.GeneralSettings.skyProjectLayer & 0x1f));
+        // Removes the sky layer from the main camera so the sky sphere is drawn by the sky camera only.
+        this.GeneralSettings.mainCamera.cullingMask = this.GeneralSettings.mainCamera.cullingMask & ~(1 << this.GeneralSettings.skyProjectLayer);
         this.cameraOfSky = new GameObject("CameraOfSky");
         this.cameraOfSky.AddComponent(typeof(Camera));
         this.cameraOfSky.GetComponent<Camera>().clearFlags = CameraClearFlags.SolidColor;
         // Depth -10 makes this camera render before the main camera.
         this.cameraOfSky.GetComponent<Camera>().depth = -10f;
         // This camera sees only the sky layer, the opposite of the main camera's mask.
-        this.cameraOfSky.GetComponent<Camera>().cullingMask = 1 << (this.GeneralSettings.skyProjectLayer & 0x1f);
+        this.cameraOfSky.GetComponent<Camera>().cullingMask = 1 << this.GeneralSettings.skyProjectLayer;
         // The sky camera is placed at this object's position once and never moved, only rotated in
         // LateUpdate, so the sky stays centred on it.
         this.cameraOfSky.GetComponent<Camera>().transform.position = transform.position;
@@ -497,7 +488,7 @@ public class SkyProject : MonoBehaviour
             }
             if (this.timeLerpSun < 1f || this.timeLerpSun == 0f)
             {
-                this.timeLerpSun += Time.deltaTime / 1f;
+                this.timeLerpSun += Time.deltaTime;
             }
             // The stop flags are set while rain is active, so rain colours replace the normal
             // phase colours rather than fighting them.
@@ -1606,14 +1597,14 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void MeshColors()
     {
-        Mesh pw = ((MeshFilter)this.GetComponent(typeof(MeshFilter))).sharedMesh;
-        Vector2[] uvs = pw.uv;
-        Color[] colors = new Color[((Array)uvs).Length];
-        for (int iX = 0; iX < uvs.Length; iX++)
+        Mesh mesh = ((MeshFilter)this.GetComponent(typeof(MeshFilter))).sharedMesh;
+        Vector2[] uvs = mesh.uv;
+        Color[] colors = new Color[uvs.Length];
+        for (int i = 0; i < uvs.Length; i++)
         {
-            colors[iX] = Color.Lerp(SkyProject.topColor, SkyProject.bottomColor, uvs[iX].y - 0.1f);
+            colors[i] = Color.Lerp(SkyProject.topColor, SkyProject.bottomColor, uvs[i].y - 0.1f);
         }
-        pw.colors = colors;
+        mesh.colors = colors;
     }
 
     /// <summary>
@@ -1685,8 +1676,8 @@ public class SkyProject : MonoBehaviour
                         // A season texture or tree at index i replaces terrain prototype i, so the
                         // season lists must not be longer than the terrain's lists. Null entries
                         // keep the current asset.
-                        for (int iYx = 0; iYx < this.Seasons.Spring.springTexturesSeason.texturesSpring.Length; iYx++) if (this.Seasons.Spring.springTexturesSeason.texturesSpring[iYx] != null) splats[iYx].texture = this.Seasons.Spring.springTexturesSeason.texturesSpring[iYx];
-                        for (int points = 0; points < this.Seasons.Spring.springTrees.treesSpring.Length; points++) if (this.Seasons.Spring.springTrees.treesSpring[points] != null) trees[points].prefab = this.Seasons.Spring.springTrees.treesSpring[points];
+                        for (int i = 0; i < this.Seasons.Spring.springTexturesSeason.texturesSpring.Length; i++) if (this.Seasons.Spring.springTexturesSeason.texturesSpring[i] != null) splats[i].texture = this.Seasons.Spring.springTexturesSeason.texturesSpring[i];
+                        for (int i = 0; i < this.Seasons.Spring.springTrees.treesSpring.Length; i++) if (this.Seasons.Spring.springTrees.treesSpring[i] != null) trees[i].prefab = this.Seasons.Spring.springTrees.treesSpring[i];
                         Terrain.activeTerrain.terrainData.detailPrototypes = details;
                         Terrain.activeTerrain.terrainData.splatPrototypes = splats;
                         Terrain.activeTerrain.terrainData.treePrototypes = trees;
@@ -1736,8 +1727,8 @@ public class SkyProject : MonoBehaviour
                             details[4].healthyColor = this.Seasons.Summer.grassColorHealthySummer;
                             details[4].dryColor = this.Seasons.Summer.grassColorHealthySummer;
                         }
-                        for (int pointsx = 0; pointsx < this.Seasons.Summer.summerTexturesSeason.texturesSummer.Length; pointsx++) if (this.Seasons.Summer.summerTexturesSeason.texturesSummer[pointsx] != null) splats[pointsx].texture = this.Seasons.Summer.summerTexturesSeason.texturesSummer[pointsx];
-                        for (int pointsy = 0; pointsy < this.Seasons.Summer.summerTrees.treesSummer.Length; pointsy++) if (this.Seasons.Summer.summerTrees.treesSummer[pointsy] != null) trees[pointsy].prefab = this.Seasons.Summer.summerTrees.treesSummer[pointsy];
+                        for (int i = 0; i < this.Seasons.Summer.summerTexturesSeason.texturesSummer.Length; i++) if (this.Seasons.Summer.summerTexturesSeason.texturesSummer[i] != null) splats[i].texture = this.Seasons.Summer.summerTexturesSeason.texturesSummer[i];
+                        for (int i = 0; i < this.Seasons.Summer.summerTrees.treesSummer.Length; i++) if (this.Seasons.Summer.summerTrees.treesSummer[i] != null) trees[i].prefab = this.Seasons.Summer.summerTrees.treesSummer[i];
                         Terrain.activeTerrain.terrainData.detailPrototypes = details;
                         Terrain.activeTerrain.terrainData.splatPrototypes = splats;
                         Terrain.activeTerrain.terrainData.treePrototypes = trees;
@@ -1787,8 +1778,8 @@ public class SkyProject : MonoBehaviour
                             details[4].healthyColor = this.Seasons.Auttum.grassColorHealthyAuttum;
                             details[4].dryColor = this.Seasons.Auttum.grassColorHealthyAuttum;
                         }
-                        for (int pointsx = 0; pointsx < this.Seasons.Auttum.auttumTexturesSeason.texturesAuttum.Length; pointsx++) if (this.Seasons.Auttum.auttumTexturesSeason.texturesAuttum[pointsx] != null) splats[pointsx].texture = this.Seasons.Auttum.auttumTexturesSeason.texturesAuttum[pointsx];
-                        for (int pointsy = 0; pointsy < this.Seasons.Auttum.auttumTrees.treesAuttum.Length; pointsy++) if (this.Seasons.Auttum.auttumTrees.treesAuttum[pointsy] != null) trees[pointsy].prefab = this.Seasons.Auttum.auttumTrees.treesAuttum[pointsy];
+                        for (int i = 0; i < this.Seasons.Auttum.auttumTexturesSeason.texturesAuttum.Length; i++) if (this.Seasons.Auttum.auttumTexturesSeason.texturesAuttum[i] != null) splats[i].texture = this.Seasons.Auttum.auttumTexturesSeason.texturesAuttum[i];
+                        for (int i = 0; i < this.Seasons.Auttum.auttumTrees.treesAuttum.Length; i++) if (this.Seasons.Auttum.auttumTrees.treesAuttum[i] != null) trees[i].prefab = this.Seasons.Auttum.auttumTrees.treesAuttum[i];
                         Terrain.activeTerrain.terrainData.detailPrototypes = details;
                         Terrain.activeTerrain.terrainData.splatPrototypes = splats;
                         Terrain.activeTerrain.terrainData.treePrototypes = trees;
@@ -1838,8 +1829,8 @@ public class SkyProject : MonoBehaviour
                             details[4].healthyColor = this.Seasons.Winter.grassColorHealthyWinter;
                             details[4].dryColor = this.Seasons.Winter.grassColorHealthyWinter;
                         }
-                        for (int pointsx = 0; pointsx < this.Seasons.Winter.winterTexturesSeason.texturesWinter.Length; pointsx++) if (this.Seasons.Winter.winterTexturesSeason.texturesWinter[pointsx] != null) splats[pointsx].texture = this.Seasons.Winter.winterTexturesSeason.texturesWinter[pointsx];
-                        for (int pointsy = 0; pointsy < this.Seasons.Winter.winterTrees.treesWinter.Length; pointsy++) if (this.Seasons.Winter.winterTrees.treesWinter[pointsy] != null) trees[pointsy].prefab = this.Seasons.Winter.winterTrees.treesWinter[pointsy];
+                        for (int i = 0; i < this.Seasons.Winter.winterTexturesSeason.texturesWinter.Length; i++) if (this.Seasons.Winter.winterTexturesSeason.texturesWinter[i] != null) splats[i].texture = this.Seasons.Winter.winterTexturesSeason.texturesWinter[i];
+                        for (int i = 0; i < this.Seasons.Winter.winterTrees.treesWinter.Length; i++) if (this.Seasons.Winter.winterTrees.treesWinter[i] != null) trees[i].prefab = this.Seasons.Winter.winterTrees.treesWinter[i];
                         Terrain.activeTerrain.terrainData.detailPrototypes = details;
                         Terrain.activeTerrain.terrainData.splatPrototypes = splats;
                         Terrain.activeTerrain.terrainData.treePrototypes = trees;
@@ -2033,7 +2024,7 @@ public class SkyProject : MonoBehaviour
         // Because of the reset below, this check is always true when the method starts.
         if (this.timeLerpSun < 1f || this.timeLerpSun == 0f)
         {
-            this.timeLerpSun += Time.deltaTime / 1f;
+            this.timeLerpSun += Time.deltaTime;
         }
         if (this.sunRise || this.sunSet)
         {
