@@ -139,7 +139,6 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        bool enumerator = true;
         this.Helpers();
         // These paths must match the SkySphere hierarchy exactly; if either object is missing, the
         // next lines fail on a null reference.
@@ -158,18 +157,18 @@ public class SkyProject : MonoBehaviour
         this.sunHorizonColor3 = new Color(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0f);
         // Only one of these three branches can match, since ModeOfTheFog has one value; nothing
         // changes when dinamicFog is off.
-        if (this.FogSettings.ModeOfTheFog == modeOfTheFog.Linear && this.FogSettings.dinamicFog == enumerator)
+        if (this.FogSettings.ModeOfTheFog == modeOfTheFog.Linear && this.FogSettings.dinamicFog)
         {
             RenderSettings.fogMode = FogMode.Linear;
             RenderSettings.fogStartDistance = this.FogSettings.startDistance;
             RenderSettings.fogEndDistance = this.FogSettings.endDistance;
         }
-        if (this.FogSettings.ModeOfTheFog == modeOfTheFog.Exponential && this.FogSettings.dinamicFog == enumerator)
+        if (this.FogSettings.ModeOfTheFog == modeOfTheFog.Exponential && this.FogSettings.dinamicFog)
         {
             RenderSettings.fogMode = FogMode.Exponential;
             RenderSettings.fogDensity = this.FogSettings.density;
         }
-        if (this.FogSettings.ModeOfTheFog == modeOfTheFog.Exp2 && this.FogSettings.dinamicFog == enumerator)
+        if (this.FogSettings.ModeOfTheFog == modeOfTheFog.Exp2 && this.FogSettings.dinamicFog)
         {
             RenderSettings.fogMode = FogMode.ExponentialSquared;
             RenderSettings.fogDensity = this.FogSettings.density;
@@ -275,7 +274,7 @@ public class SkyProject : MonoBehaviour
         {
             this.ActualTimeGame.days = this.Seasons.Spring.springDay;
             this.ActualTimeGame.month = this.Seasons.Spring.springMonth;
-            if (this.SplashScreens.SplashScreensInGame == enumerator)
+            if (this.SplashScreens.SplashScreensInGame)
             {
                 this.SplashScreens.SplashTextures.springSplash.enabled = true;
             }
@@ -284,7 +283,7 @@ public class SkyProject : MonoBehaviour
         {
             this.ActualTimeGame.days = this.Seasons.Summer.summerDay;
             this.ActualTimeGame.month = this.Seasons.Summer.summerMonth;
-            if (this.SplashScreens.SplashScreensInGame == enumerator)
+            if (this.SplashScreens.SplashScreensInGame)
             {
                 this.SplashScreens.SplashTextures.summerSplash.enabled = true;
             }
@@ -293,7 +292,7 @@ public class SkyProject : MonoBehaviour
         {
             this.ActualTimeGame.days = this.Seasons.Auttum.auttumDay;
             this.ActualTimeGame.month = this.Seasons.Auttum.auttumMonth;
-            if (this.SplashScreens.SplashScreensInGame == enumerator)
+            if (this.SplashScreens.SplashScreensInGame)
             {
                 this.SplashScreens.SplashTextures.auttumSplash.enabled = true;
             }
@@ -302,7 +301,7 @@ public class SkyProject : MonoBehaviour
         {
             this.ActualTimeGame.days = this.Seasons.Winter.winterDay;
             this.ActualTimeGame.month = this.Seasons.Winter.winterMonth;
-            if (this.SplashScreens.SplashScreensInGame == enumerator)
+            if (this.SplashScreens.SplashScreensInGame)
             {
                 this.SplashScreens.SplashTextures.winterSplash.enabled = true;
             }
@@ -417,7 +416,6 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void SkyPhases()
     {
-        bool enumerator = true;
         // These are checked in this order, so below 500 the second one wins: 52000. At 500 to 999
         // the value is 25000. Nothing here sets it back to 33000 when timeSpeed rises again.
         if (this.ActualTimeGame.timeSpeed < 1000)
@@ -436,7 +434,7 @@ public class SkyProject : MonoBehaviour
         // A phase begins when its hour is reached and the minute is at or past its start. After
         // that, the phase's own flag keeps it active every step until another phase sets it to
         // false.
-        if (this.ActualTimeGame.hour == this.sunRiseHour && this.ActualTimeGame.minutes >= this.sunRiseMinutes || this.sunRise == enumerator)
+        if (this.ActualTimeGame.hour == this.sunRiseHour && this.ActualTimeGame.minutes >= this.sunRiseMinutes || this.sunRise)
         {
             this.sunRise = true;
             this.day = false;
@@ -497,25 +495,25 @@ public class SkyProject : MonoBehaviour
                 SkyProject.topColor = Color.Lerp(SkyProject.topColor, this.ColorsOfTheDay.SunRiseColors.sunRiseColorTop, this.timeLerp);
                 SkyProject.bottomColor = Color.Lerp(SkyProject.bottomColor, this.ColorsOfTheDay.SunRiseColors.sunRiseColorBottom, this.timeLerp);
             }
-            if (this.FogSettings.dinamicFog == enumerator && !this.stopFog)
+            if (this.FogSettings.dinamicFog && !this.stopFog)
             {
                 // The static fogColor and the render fog colour are kept equal, because each step
                 // blends from the stored value.
                 SkyProject.fogColor = RenderSettings.fogColor = Color.Lerp(SkyProject.fogColor, this.FogSettings.ColorsFog.SunRiseFog, this.timeLerpFog);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunColor)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunColor)
             {
                 this.LightSettings.Sun.GetComponent<Light>().color = Color.Lerp(this.LightSettings.Sun.GetComponent<Light>().color, this.LightSettings.LightColors.SunRiseLight, this.timeLerpSunColors);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunIntensity)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunIntensity)
             {
                 this.LightSettings.Sun.GetComponent<Light>().intensity = Mathf.Lerp(this.LightSettings.Sun.GetComponent<Light>().intensity, this.LightSettings.Intensities.sunRiseIntensity, this.timeLerpIntensity);
             }
-            if (this.LightSettings.dinamicAmbientLight == enumerator && !this.stopAmbient)
+            if (this.LightSettings.dinamicAmbientLight && !this.stopAmbient)
             {
                 RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.LightSettings.LightAmbientColors.SunRiseAmbientColor, this.timeLerpAmbientLight);
             }
-            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame == enumerator && !this.stopClouds)
+            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame && !this.stopClouds)
             {
                 this.CloudSettings.clouds.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.CloudSettings.clouds.GetComponent<Renderer>().material.GetColor("_TintColor"), this.CloudSettings.CloudsColors.SunRiseCloudsColor, this.timeLerpCloudsColors));
             }
@@ -532,19 +530,19 @@ public class SkyProject : MonoBehaviour
                 // this instance.
                 weather.rainSettings.randomNumber = UnityEngine.Random.Range(0, 100);
                 this.Weather.RainSettings.randomType = UnityEngine.Random.Range(0, 100);
-                if (this.SpringTimeCheck == enumerator)
+                if (this.SpringTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.SunRiseTemperatureSpring.minimumSpring, this.Temperature.SpringTemperature.SunRiseTemperatureSpring.maximumSpring);
                 }
-                if (this.SummerTimeCheck == enumerator)
+                if (this.SummerTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.SunRiseTemperatureSpring.minimumSpring, this.Temperature.SummerTemperature.SunRiseTemperatureSummer.maximumSummer);
                 }
-                if (this.AuttumTimeCheck == enumerator)
+                if (this.AuttumTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.AuttumTemperature.SunRiseTemperatureAuttum.minimumAuttum, this.Temperature.AuttumTemperature.SunRiseTemperatureAuttum.maximumAuttum);
                 }
-                if (this.WinterTimeCheck == enumerator)
+                if (this.WinterTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.WinterTemperature.SunRiseTemperatureWinter.minimumWinter, this.Temperature.WinterTemperature.SunRiseTemperatureWinter.maximumWinter);
                 }
@@ -554,30 +552,30 @@ public class SkyProject : MonoBehaviour
             // the stop flags clear, so the normal colours take over again. Mathf.Lerp clamps t,
             // and Time.time is above 1 after the first second, so in practice emission drops to 0
             // at once.
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator && this.Weather.RainSettings.rain != null)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck && this.Weather.RainSettings.rain != null)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator && this.Weather.RainSettings.rain != null)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck && this.Weather.RainSettings.rain != null)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator && this.Weather.RainSettings.rain != null)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck && this.Weather.RainSettings.rain != null)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator && this.Weather.RainSettings.rain != null)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck && this.Weather.RainSettings.rain != null)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
@@ -587,9 +585,9 @@ public class SkyProject : MonoBehaviour
             }
             // Rain happens when the roll is at or below the season's percentage. With
             // rainPercentage 30, rolls 0 to 30 rain, which is 31 of the 100 values.
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame && this.Weather.RainSettings.rain != null)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck)
                 {
                     // Light rain needs randomType above rainTypePercentage and a temperature from
                     // minimum (inclusive) up to maximum (exclusive). Once rainlight is set, the ||
@@ -632,7 +630,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SpringRain.HeavyRain.SunRiseColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.SummerRain.rainTypePercentage && !(this.Weather.RainSettings.SummerRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.SummerRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -667,7 +665,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SummerRain.HeavyRain.SunRiseColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.AuttumRain.rainTypePercentage && !(this.Weather.RainSettings.AuttumRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.AuttumRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -704,7 +702,7 @@ public class SkyProject : MonoBehaviour
                 }
                 // In winter the stop flags and the sun switch-off happen before the type test, so
                 // the normal colours stop even when neither rain type matches.
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck)
                 {
                     this.stopColors = true;
                     this.stopSunColor = true;
@@ -752,7 +750,7 @@ public class SkyProject : MonoBehaviour
             this.timeLerpHeavyRain = 0f;
             this.timeLerpRain = 0f;
         }
-        if (this.ActualTimeGame.hour == this.dayHour && this.ActualTimeGame.minutes >= this.dayMinutes || this.day == enumerator)
+        if (this.ActualTimeGame.hour == this.dayHour && this.ActualTimeGame.minutes >= this.dayMinutes || this.day)
         {
             this.sunRise = false;
             this.day = true;
@@ -796,23 +794,23 @@ public class SkyProject : MonoBehaviour
                 SkyProject.topColor = Color.Lerp(SkyProject.topColor, this.ColorsOfTheDay.DayColors.dayColorTop, this.timeLerp);
                 SkyProject.bottomColor = Color.Lerp(SkyProject.bottomColor, this.ColorsOfTheDay.DayColors.dayColorBottom, this.timeLerp);
             }
-            if (this.FogSettings.dinamicFog == enumerator && !this.stopFog)
+            if (this.FogSettings.dinamicFog && !this.stopFog)
             {
                 SkyProject.fogColor = RenderSettings.fogColor = Color.Lerp(SkyProject.fogColor, this.FogSettings.ColorsFog.DayFog, this.timeLerpFog);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunColor)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunColor)
             {
                 this.LightSettings.Sun.GetComponent<Light>().color = Color.Lerp(this.LightSettings.Sun.GetComponent<Light>().color, this.LightSettings.LightColors.DayLight, this.timeLerpSunColors);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunIntensity)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunIntensity)
             {
                 this.LightSettings.Sun.GetComponent<Light>().intensity = Mathf.Lerp(this.LightSettings.Sun.GetComponent<Light>().intensity, this.LightSettings.Intensities.dayIntensity, this.timeLerpIntensity);
             }
-            if (this.LightSettings.dinamicAmbientLight == enumerator && !this.stopAmbient)
+            if (this.LightSettings.dinamicAmbientLight && !this.stopAmbient)
             {
                 RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.LightSettings.LightAmbientColors.DayAmbientColor, this.timeLerpAmbientLight);
             }
-            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame == enumerator && !this.stopClouds)
+            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame && !this.stopClouds)
             {
                 this.CloudSettings.clouds.GetComponent<Renderer>().material.SetColor("_TintColor", 
                     Color.Lerp(this.CloudSettings.clouds.GetComponent<Renderer>().material.GetColor("_TintColor"), 
@@ -825,48 +823,48 @@ public class SkyProject : MonoBehaviour
             {
                 weather.rainSettings.randomNumber = UnityEngine.Random.Range(0, 100);
                 this.Weather.RainSettings.randomType = UnityEngine.Random.Range(0, 100);
-                if (this.SpringTimeCheck == enumerator)
+                if (this.SpringTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.DayTemperatureSpring.minimumSpring, this.Temperature.SpringTemperature.DayTemperatureSpring.maximumSpring);
                 }
-                if (this.SummerTimeCheck == enumerator)
+                if (this.SummerTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.DayTemperatureSpring.minimumSpring, this.Temperature.SummerTemperature.DayTemperatureSummer.maximumSummer);
                 }
-                if (this.AuttumTimeCheck == enumerator)
+                if (this.AuttumTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.AuttumTemperature.DayTemperatureAuttum.minimumAuttum, this.Temperature.AuttumTemperature.DayTemperatureAuttum.maximumAuttum);
                 }
-                if (this.WinterTimeCheck == enumerator)
+                if (this.WinterTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.WinterTemperature.DayTemperatureWinter.minimumWinter, this.Temperature.WinterTemperature.DayTemperatureWinter.maximumWinter);
                 }
                 this.oneTimeDay = true;
             }
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame && this.Weather.RainSettings.rain != null)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
@@ -874,9 +872,9 @@ public class SkyProject : MonoBehaviour
                     this.stopAmbient = false;
                 }
             }
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame && this.Weather.RainSettings.rain != null)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.SpringRain.rainTypePercentage && !(this.Weather.RainSettings.SpringRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.SpringRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -911,7 +909,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SpringRain.HeavyRain.DayColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.SummerRain.rainTypePercentage && !(this.Weather.RainSettings.SummerRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.SummerRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -946,7 +944,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SummerRain.HeavyRain.DayColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.AuttumRain.rainTypePercentage && !(this.Weather.RainSettings.AuttumRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.AuttumRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -981,7 +979,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.AuttumRain.HeavyRain.DayColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck)
                 {
                     this.stopColors = true;
                     this.stopSunColor = true;
@@ -1027,7 +1025,7 @@ public class SkyProject : MonoBehaviour
             this.timeLerpHeavyRain = 0f;
             this.timeLerpRain = 0f;
         }
-        if (this.ActualTimeGame.hour == this.sunSetHour && this.ActualTimeGame.minutes >= this.sunSetMinutes || this.sunSet == enumerator)
+        if (this.ActualTimeGame.hour == this.sunSetHour && this.ActualTimeGame.minutes >= this.sunSetMinutes || this.sunSet)
         {
             this.sunRise = false;
             this.day = false;
@@ -1070,23 +1068,23 @@ public class SkyProject : MonoBehaviour
                 SkyProject.topColor = Color.Lerp(SkyProject.topColor, this.ColorsOfTheDay.SunSetColors.sunSetColorTop, this.timeLerp);
                 SkyProject.bottomColor = Color.Lerp(SkyProject.bottomColor, this.ColorsOfTheDay.SunSetColors.sunSetColorBottom, this.timeLerp);
             }
-            if (this.FogSettings.dinamicFog == enumerator && !this.stopFog)
+            if (this.FogSettings.dinamicFog && !this.stopFog)
             {
                 SkyProject.fogColor = RenderSettings.fogColor = Color.Lerp(SkyProject.fogColor, this.FogSettings.ColorsFog.SunSetFog, this.timeLerpFog);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunColor)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunColor)
             {
                 this.LightSettings.Sun.GetComponent<Light>().color = Color.Lerp(this.LightSettings.Sun.GetComponent<Light>().color, this.LightSettings.LightColors.SunSetLight, this.timeLerpSunColors);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunIntensity)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunIntensity)
             {
                 this.LightSettings.Sun.GetComponent<Light>().intensity = Mathf.Lerp(this.LightSettings.Sun.GetComponent<Light>().intensity, this.LightSettings.Intensities.sunSetIntensity, this.timeLerpIntensity);
             }
-            if (this.LightSettings.dinamicAmbientLight == enumerator && !this.stopAmbient)
+            if (this.LightSettings.dinamicAmbientLight && !this.stopAmbient)
             {
                 RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.LightSettings.LightAmbientColors.SunSetAmbientColor, this.timeLerpAmbientLight);
             }
-            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame == enumerator && !this.stopClouds)
+            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame && !this.stopClouds)
             {
                 this.CloudSettings.clouds.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.CloudSettings.clouds.GetComponent<Renderer>().material.GetColor("_TintColor"), this.CloudSettings.CloudsColors.SunSetCloudsColor, this.timeLerpCloudsColors));
             }
@@ -1097,48 +1095,48 @@ public class SkyProject : MonoBehaviour
             {
                 weather.rainSettings.randomNumber = UnityEngine.Random.Range(0, 100);
                 this.Weather.RainSettings.randomType = UnityEngine.Random.Range(0, 100);
-                if (this.SpringTimeCheck == enumerator)
+                if (this.SpringTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.SunSetTemperatureSpring.minimumSpring, this.Temperature.SpringTemperature.SunSetTemperatureSpring.maximumSpring);
                 }
-                if (this.SummerTimeCheck == enumerator)
+                if (this.SummerTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.SunSetTemperatureSpring.minimumSpring, this.Temperature.SummerTemperature.SunSetTemperatureSummer.maximumSummer);
                 }
-                if (this.AuttumTimeCheck == enumerator)
+                if (this.AuttumTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.AuttumTemperature.SunSetTemperatureAuttum.minimumAuttum, this.Temperature.AuttumTemperature.SunSetTemperatureAuttum.maximumAuttum);
                 }
-                if (this.WinterTimeCheck == enumerator)
+                if (this.WinterTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.WinterTemperature.SunSetTemperatureWinter.minimumWinter, this.Temperature.WinterTemperature.SunSetTemperatureWinter.maximumWinter);
                 }
                 this.oneTimeSunSet = true;
             }
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame && this.Weather.RainSettings.rain != null)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
@@ -1152,9 +1150,9 @@ public class SkyProject : MonoBehaviour
             {
                 this.timeLerpRain += Time.deltaTime / this.Weather.RainSettings.SpringRain.HeavyRain.rainFade;
             }
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame && this.Weather.RainSettings.rain != null)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.SpringRain.rainTypePercentage && !(this.Weather.RainSettings.SpringRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.SpringRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -1189,7 +1187,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SpringRain.HeavyRain.SunSetColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.SummerRain.rainTypePercentage && !(this.Weather.RainSettings.SummerRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.SummerRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -1224,7 +1222,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SummerRain.HeavyRain.SunSetColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.AuttumRain.rainTypePercentage && !(this.Weather.RainSettings.AuttumRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.AuttumRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -1259,7 +1257,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.AuttumRain.HeavyRain.SunSetColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck)
                 {
                     this.stopColors = true;
                     this.stopSunColor = true;
@@ -1305,7 +1303,7 @@ public class SkyProject : MonoBehaviour
             this.timeLerpHeavyRain = 0f;
             this.timeLerpRain = 0f;
         }
-        if (this.ActualTimeGame.hour == this.nightHour && this.ActualTimeGame.minutes >= this.nightMinutes || this.night == enumerator)
+        if (this.ActualTimeGame.hour == this.nightHour && this.ActualTimeGame.minutes >= this.nightMinutes || this.night)
         {
             this.sunRise = false;
             this.day = false;
@@ -1348,23 +1346,23 @@ public class SkyProject : MonoBehaviour
                 SkyProject.topColor = Color.Lerp(SkyProject.topColor, this.ColorsOfTheDay.NightColors.nightColorTop, this.timeLerp);
                 SkyProject.bottomColor = Color.Lerp(SkyProject.bottomColor, this.ColorsOfTheDay.NightColors.nightColorBottom, this.timeLerp);
             }
-            if (this.FogSettings.dinamicFog == enumerator && !this.stopFog)
+            if (this.FogSettings.dinamicFog && !this.stopFog)
             {
                 SkyProject.fogColor = RenderSettings.fogColor = Color.Lerp(SkyProject.fogColor, this.FogSettings.ColorsFog.NightFog, this.timeLerpFog);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunColor)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunColor)
             {
                 this.LightSettings.Sun.GetComponent<Light>().color = Color.Lerp(this.LightSettings.Sun.GetComponent<Light>().color, this.LightSettings.LightColors.NightLight, this.timeLerpSunColors);
             }
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator && !this.stopSunIntensity)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight && !this.stopSunIntensity)
             {
                 this.LightSettings.Sun.GetComponent<Light>().intensity = Mathf.Lerp(this.LightSettings.Sun.GetComponent<Light>().intensity, this.LightSettings.Intensities.nightIntensity, this.timeLerpIntensity);
             }
-            if (this.LightSettings.dinamicAmbientLight == enumerator && !this.stopAmbient)
+            if (this.LightSettings.dinamicAmbientLight && !this.stopAmbient)
             {
                 RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.LightSettings.LightAmbientColors.NightAmbientColor, this.timeLerpAmbientLight);
             }
-            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame == enumerator && !this.stopClouds)
+            if (this.CloudSettings.clouds != null && this.CloudSettings.cloudsInGame && !this.stopClouds)
             {
                 this.CloudSettings.clouds.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.CloudSettings.clouds.GetComponent<Renderer>().material.GetColor("_TintColor"), this.CloudSettings.CloudsColors.NightCloudsColor, this.timeLerpCloudsColors));
             }
@@ -1375,19 +1373,19 @@ public class SkyProject : MonoBehaviour
             {
                 weather.rainSettings.randomNumber = UnityEngine.Random.Range(0, 100);
                 this.Weather.RainSettings.randomType = UnityEngine.Random.Range(0, 100);
-                if (this.SpringTimeCheck == enumerator)
+                if (this.SpringTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.NightTemperatureSpring.minimumSpring, this.Temperature.SpringTemperature.NightTemperatureSpring.maximumSpring);
                 }
-                if (this.SummerTimeCheck == enumerator)
+                if (this.SummerTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.NightTemperatureSpring.minimumSpring, this.Temperature.SummerTemperature.NightTemperatureSummer.maximumSummer);
                 }
-                if (this.AuttumTimeCheck == enumerator)
+                if (this.AuttumTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.AuttumTemperature.NightTemperatureAuttum.minimumAuttum, this.Temperature.AuttumTemperature.NightTemperatureAuttum.maximumAuttum);
                 }
-                if (this.WinterTimeCheck == enumerator)
+                if (this.WinterTimeCheck)
                 {
                     this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.WinterTemperature.NightTemperatureWinter.minimumWinter, this.Temperature.WinterTemperature.NightTemperatureWinter.maximumWinter);
                 }
@@ -1395,30 +1393,30 @@ public class SkyProject : MonoBehaviour
             }
             // Here the no-rain branch also needs rain to be assigned, unlike in the day and sunset
             // blocks, where a missing rain object fails when emission is read.
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame && this.Weather.RainSettings.rain != null)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
                     this.stopSunColor = false;
                     this.stopAmbient = false;
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck)
                 {
                     ((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate = Mathf.Lerp(((ParticleSystem)this.Weather.RainSettings.rain.GetComponent(typeof(ParticleSystem))).emissionRate, 0f, Time.time);
                     this.stopColors = false;
@@ -1430,9 +1428,9 @@ public class SkyProject : MonoBehaviour
             {
                 this.timeLerpRain += Time.deltaTime / this.Weather.RainSettings.SpringRain.HeavyRain.rainFade;
             }
-            if (this.Weather.weatherInGame == enumerator && this.Weather.RainSettings.rainInGame == enumerator && this.Weather.RainSettings.rain != null)
+            if (this.Weather.weatherInGame && this.Weather.RainSettings.rainInGame && this.Weather.RainSettings.rain != null)
             {
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SpringRain.rainPercentage && this.SpringTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.SpringRain.rainTypePercentage && !(this.Weather.RainSettings.SpringRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.SpringRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -1467,7 +1465,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SpringRain.HeavyRain.NightColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.SummerRain.rainPercentage && this.SummerTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.SummerRain.rainTypePercentage && !(this.Weather.RainSettings.SummerRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.SummerRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -1502,7 +1500,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.SummerRain.HeavyRain.NightColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.AuttumRain.rainPercentage && this.AuttumTimeCheck)
                 {
                     if (this.Weather.RainSettings.randomType > this.Weather.RainSettings.AuttumRain.rainTypePercentage && !(this.Weather.RainSettings.AuttumRain.LightRain.minimumTemperature > this.Temperature.actualTemperature) && this.Temperature.actualTemperature < this.Weather.RainSettings.AuttumRain.LightRain.maximumTemperature || SkyProject.rainlight)
                     {
@@ -1537,7 +1535,7 @@ public class SkyProject : MonoBehaviour
                         RenderSettings.ambientLight = Color.Lerp(RenderSettings.ambientLight, this.Weather.RainSettings.AuttumRain.HeavyRain.NightColorsRain.ambientColor, this.timeLerpHeavyRain);
                     }
                 }
-                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck == enumerator)
+                if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber <= this.Weather.RainSettings.WinterRain.rainPercentage && this.WinterTimeCheck)
                 {
                     this.stopColors = true;
                     this.stopSunColor = true;
@@ -1614,7 +1612,6 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void SeasonsGame()
     {
-        bool enumerator = true;
         DetailPrototype[] details = null;
         SplatPrototype[] splats = null;
         TreePrototype[] trees = null;
@@ -1626,7 +1623,7 @@ public class SkyProject : MonoBehaviour
             splats = Terrain.activeTerrain.terrainData.splatPrototypes;
             trees = Terrain.activeTerrain.terrainData.treePrototypes;
         }
-        if (this.Seasons.seasonsInGame == enumerator)
+        if (this.Seasons.seasonsInGame)
         {
             if (this.ActualTimeGame.month == this.Seasons.Spring.springMonth && this.ActualTimeGame.days == this.Seasons.Spring.springDay)
             {
@@ -1640,7 +1637,7 @@ public class SkyProject : MonoBehaviour
                     this.SummerTimeCheck = false;
                     this.AuttumTimeCheck = false;
                     this.WinterTimeCheck = false;
-                    if (this.SplashScreens.SplashScreensInGame == enumerator)
+                    if (this.SplashScreens.SplashScreensInGame)
                     {
                         this.SplashScreens.SplashTextures.springSplash.GetComponent<GUITexture>().enabled = true;
                     }
@@ -1696,7 +1693,7 @@ public class SkyProject : MonoBehaviour
                     this.SummerTimeCheck = true;
                     this.AuttumTimeCheck = false;
                     this.WinterTimeCheck = false;
-                    if (this.SplashScreens.SplashScreensInGame == enumerator)
+                    if (this.SplashScreens.SplashScreensInGame)
                     {
                         this.SplashScreens.SplashTextures.summerSplash.GetComponent<GUITexture>().enabled = true;
                     }
@@ -1747,7 +1744,7 @@ public class SkyProject : MonoBehaviour
                     this.SummerTimeCheck = false;
                     this.AuttumTimeCheck = true;
                     this.WinterTimeCheck = false;
-                    if (this.SplashScreens.SplashScreensInGame == enumerator)
+                    if (this.SplashScreens.SplashScreensInGame)
                     {
                         this.SplashScreens.SplashTextures.auttumSplash.GetComponent<GUITexture>().enabled = true;
                     }
@@ -1798,7 +1795,7 @@ public class SkyProject : MonoBehaviour
                     this.SummerTimeCheck = false;
                     this.AuttumTimeCheck = false;
                     this.WinterTimeCheck = true;
-                    if (this.SplashScreens.SplashScreensInGame == enumerator)
+                    if (this.SplashScreens.SplashScreensInGame)
                     {
                         this.SplashScreens.SplashTextures.winterSplash.GetComponent<GUITexture>().enabled = true;
                     }
@@ -1847,12 +1844,11 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual IEnumerator SplashUpdate()
     {
-        bool enumerator = true;
-        if (this.SplashScreens.SplashScreensInGame == enumerator)
+        if (this.SplashScreens.SplashScreensInGame)
         {
-            if (this.SplashScreens.SplashTextures.springSplash.GetComponent<GUITexture>().enabled == enumerator)
+            if (this.SplashScreens.SplashTextures.springSplash.GetComponent<GUITexture>().enabled)
             {
-                if (this.Lerping == enumerator)
+                if (this.Lerping)
                 {
                     // Each step moves alpha fadeInTime * deltaTime of the way towards 1, so
                     // fadeInTime is a rate, not a duration.
@@ -1881,9 +1877,9 @@ public class SkyProject : MonoBehaviour
                     this.Lerping = true;
                 }
             }
-            if (this.SplashScreens.SplashTextures.summerSplash.GetComponent<GUITexture>().enabled == enumerator)
+            if (this.SplashScreens.SplashTextures.summerSplash.GetComponent<GUITexture>().enabled)
             {
-                if (this.Lerping == enumerator)
+                if (this.Lerping)
                 {
                     this.alpha = Mathf.Lerp(this.alpha, 1f, this.SplashScreens.fadeInTime * Time.deltaTime);
                     this.SplashScreens.SplashTextures.summerSplash.GetComponent<GUITexture>().color = new Color(0.4f, 0.4f, 0.4f, this.alpha);
@@ -1905,9 +1901,9 @@ public class SkyProject : MonoBehaviour
                     this.Lerping = true;
                 }
             }
-            if (this.SplashScreens.SplashTextures.auttumSplash.GetComponent<GUITexture>().enabled == enumerator)
+            if (this.SplashScreens.SplashTextures.auttumSplash.GetComponent<GUITexture>().enabled)
             {
-                if (this.Lerping == enumerator)
+                if (this.Lerping)
                 {
                     this.alpha = Mathf.Lerp(this.alpha, 1f, this.SplashScreens.fadeInTime * Time.deltaTime);
                     this.SplashScreens.SplashTextures.auttumSplash.GetComponent<GUITexture>().color = new Color(0.4f, 0.4f, 0.4f, this.alpha);
@@ -1929,9 +1925,9 @@ public class SkyProject : MonoBehaviour
                     this.Lerping = true;
                 }
             }
-            if (this.SplashScreens.SplashTextures.winterSplash.GetComponent<GUITexture>().enabled == enumerator)
+            if (this.SplashScreens.SplashTextures.winterSplash.GetComponent<GUITexture>().enabled)
             {
-                if (this.Lerping == enumerator)
+                if (this.Lerping)
                 {
                     this.alpha = Mathf.Lerp(this.alpha, 1f, this.SplashScreens.fadeInTime * Time.deltaTime);
                     this.SplashScreens.SplashTextures.winterSplash.GetComponent<GUITexture>().color = new Color(0.4f, 0.4f, 0.4f, this.alpha);
@@ -1962,11 +1958,10 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void SunTrajectory()
     {
-        bool enumerator = true;
         if (this.sunRise || this.day || this.sunSet)
         {
             this.frac2 = 0f;
-            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight == enumerator)
+            if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight)
             {
                 if (this.LightSettings.Moon != null)
                 {
@@ -1997,11 +1992,10 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void MoonTrajectory()
     {
-        bool enumerator = true;
-        if (this.night == enumerator)
+        if (this.night)
         {
             this.frac = 0f;
-            if (this.LightSettings.Moon != null && this.LightSettings.moonInGame == enumerator)
+            if (this.LightSettings.Moon != null && this.LightSettings.moonInGame)
             {
                 this.LightSettings.Moon.SetActive(true);
                 this.frac2 += Time.deltaTime * (this.ActualTimeGame.timeSpeed / 24000f);
@@ -2050,12 +2044,11 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void Helpers()
     {
-        bool enumerator = true;
-        if (this.LightSettings.Moon == null && this.LightSettings.moonInGame == enumerator)
+        if (this.LightSettings.Moon == null && this.LightSettings.moonInGame)
         {
             Debug.Log("You need to setup a [Moon] in SkySphere Manager!");
         }
-        if (this.LightSettings.dinamicLight == enumerator && this.LightSettings.Sun == null)
+        if (this.LightSettings.dinamicLight && this.LightSettings.Sun == null)
         {
             Debug.Log("You need to setup a [Sun] in SkySphere Manager!");
         }
@@ -2071,11 +2064,11 @@ public class SkyProject : MonoBehaviour
         }
         // Dynamic fog only changes fog settings; it does not turn RenderSettings.fog on, so the
         // fog check box has to be set in the scene.
-        if (!RenderSettings.fog && this.FogSettings.dinamicFog == enumerator)
+        if (!RenderSettings.fog && this.FogSettings.dinamicFog)
         {
             Debug.Log("You checked dinamic fog, but you didn't check fog in Render Settings!");
         }
-        if (this.CloudSettings.clouds == null && this.CloudSettings.cloudsInGame == enumerator)
+        if (this.CloudSettings.clouds == null && this.CloudSettings.cloudsInGame)
         {
             Debug.Log("You need to setup [Clouds]");
         }
