@@ -45,10 +45,10 @@ public class SkyProject : MonoBehaviour
     public bool stopAmbient;
     public bool stopFog;
     public bool stopClouds;
-    private bool oneTimeFunction;
-    private bool oneTimeFunction2;
-    private bool oneTimeFunction3;
-    private bool oneTimeFunction4;
+    private bool oneTimeSpring;
+    private bool oneTimeSummer;
+    private bool oneTimeAuttum;
+    private bool oneTimeWinter;
     private bool oneTimeSunRise;
     private bool oneTimeDay;
     private bool oneTimeSunSet;
@@ -1627,12 +1627,12 @@ public class SkyProject : MonoBehaviour
         {
             if (this.ActualTimeGame.month == this.Seasons.Spring.springMonth && this.ActualTimeGame.days == this.Seasons.Spring.springDay)
             {
-                this.oneTimeFunction2 = false;
-                this.oneTimeFunction3 = false;
-                this.oneTimeFunction4 = false;
-                if (!this.oneTimeFunction)
+                this.oneTimeSummer = false;
+                this.oneTimeAuttum = false;
+                this.oneTimeWinter = false;
+                if (!this.oneTimeSpring)
                 {
-                    this.oneTimeFunction = true;
+                    this.oneTimeSpring = true;
                     this.SpringTimeCheck = true;
                     this.SummerTimeCheck = false;
                     this.AuttumTimeCheck = false;
@@ -1683,12 +1683,12 @@ public class SkyProject : MonoBehaviour
             }
             if (this.ActualTimeGame.month == this.Seasons.Summer.summerMonth && this.ActualTimeGame.days == this.Seasons.Summer.summerDay)
             {
-                this.oneTimeFunction = false;
-                this.oneTimeFunction3 = false;
-                this.oneTimeFunction4 = false;
-                if (!this.oneTimeFunction2)
+                this.oneTimeSpring = false;
+                this.oneTimeAuttum = false;
+                this.oneTimeWinter = false;
+                if (!this.oneTimeSummer)
                 {
-                    this.oneTimeFunction2 = true;
+                    this.oneTimeSummer = true;
                     this.SpringTimeCheck = false;
                     this.SummerTimeCheck = true;
                     this.AuttumTimeCheck = false;
@@ -1734,12 +1734,12 @@ public class SkyProject : MonoBehaviour
             }
             if (this.ActualTimeGame.month == this.Seasons.Auttum.auttumMonth && this.ActualTimeGame.days == this.Seasons.Auttum.auttumDay)
             {
-                this.oneTimeFunction = false;
-                this.oneTimeFunction2 = false;
-                this.oneTimeFunction4 = false;
-                if (!this.oneTimeFunction3)
+                this.oneTimeSpring = false;
+                this.oneTimeSummer = false;
+                this.oneTimeWinter = false;
+                if (!this.oneTimeAuttum)
                 {
-                    this.oneTimeFunction3 = true;
+                    this.oneTimeAuttum = true;
                     this.SpringTimeCheck = false;
                     this.SummerTimeCheck = false;
                     this.AuttumTimeCheck = true;
@@ -1785,12 +1785,12 @@ public class SkyProject : MonoBehaviour
             }
             if (this.ActualTimeGame.month == this.Seasons.Winter.winterMonth && this.ActualTimeGame.days == this.Seasons.Winter.winterDay)
             {
-                this.oneTimeFunction = false;
-                this.oneTimeFunction2 = false;
-                this.oneTimeFunction3 = false;
-                if (!this.oneTimeFunction4)
+                this.oneTimeSpring = false;
+                this.oneTimeSummer = false;
+                this.oneTimeAuttum = false;
+                if (!this.oneTimeWinter)
                 {
-                    this.oneTimeFunction4 = true;
+                    this.oneTimeWinter = true;
                     this.SpringTimeCheck = false;
                     this.SummerTimeCheck = false;
                     this.AuttumTimeCheck = false;
