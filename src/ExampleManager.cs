@@ -28,24 +28,21 @@ public class ExampleManager : MonoBehaviour
 	public float blue2;
 	
 	// Marcas
-	private string mark1 = "x";
-	private string mark2 = " ";
-	private string mark3 = " ";
+	private string calendarMark = "x";
+	private string rainMark = " ";
+	private string colorsMark = " ";
 	
 	// Boleenas
-	private bool check1;
+	private bool showCustomColors;
 	/// <summary>
-	/// check1 follows the colour button, but check2 keeps its state, so reopening shows the sliders
-	/// again if they were open.
+	/// showCustomColors follows the colour button, but showSliders keeps its state, so reopening
+	/// shows the sliders again if they were open.
 	/// </summary>
-	private bool check2;
+	private bool showSliders;
 	
 	// Public Functions
 	public void OnGUI()
 	{
-		// Boolean
-		bool flag = true;
-		
 		// Spring Day
 		if(GUI.Button(new Rect(Screen.width - 700, 20, 64, 32), "Spring"))
 		{
@@ -77,60 +74,60 @@ public class ExampleManager : MonoBehaviour
 		}
 
 		// Active the calendar
-		if(GUI.Button(new Rect(Screen.width - 500, 20, 128, 64), "Calendar" + "[" + mark1 + "]"))
+		if(GUI.Button(new Rect(Screen.width - 500, 20, 128, 64), "Calendar" + "[" + calendarMark + "]"))
 		{
 			// Enabled/Disabled calendar
 			calendar.enabled = !calendar.enabled;
 			
 			// Active a mark
-			if(calendar.enabled == flag)
-				mark1 = "x";
+			if(calendar.enabled)
+				calendarMark = "x";
 			
 			// Recomputed right after the toggle, so the mark matches the state just set.
 			if(calendar.enabled == false)
-				mark1 = " ";
+				calendarMark = " ";
 		}
 	
 		// Activate the rain
-		if(GUI.Button(new Rect(Screen.width - 350, 20, 128, 64), "Rain" + "[" + mark2 + "]"))
+		if(GUI.Button(new Rect(Screen.width - 350, 20, 128, 64), "Rain" + "[" + rainMark + "]"))
 		{
 			// Active rain (true or false)
 			ActiveRain.instanceActiveRain.rainCheck = !ActiveRain.instanceActiveRain.rainCheck;
 			
 	    	// Active a mark
-			if(ActiveRain.instanceActiveRain.rainCheck == flag)
-				mark2 = "x";
+			if(ActiveRain.instanceActiveRain.rainCheck)
+				rainMark = "x";
 			
 			if(ActiveRain.instanceActiveRain.rainCheck == false)
-				mark2 = " ";
+				rainMark = " ";
 		}	
 
 		// Change the color of the sky
-		if(GUI.Button(new Rect(Screen.width - 200, 20, 128, 64), "Change Colors" + "[" + mark3 + "]"))
+		if(GUI.Button(new Rect(Screen.width - 200, 20, 128, 64), "Change Colors" + "[" + colorsMark + "]"))
 		{
 			// Active change colors (true or false)
 			ChangeSkyColors.instanceChangeColors.colorCheck = !ChangeSkyColors.instanceChangeColors.colorCheck;
 
 			// Colors slider check
-			check1 = !check1;
+			showCustomColors = !showCustomColors;
 			
 			// Active a mark
-			if(ChangeSkyColors.instanceChangeColors.colorCheck == flag)
-				mark3 = "x";
+			if(ChangeSkyColors.instanceChangeColors.colorCheck)
+				colorsMark = "x";
 			
 			if(ChangeSkyColors.instanceChangeColors.colorCheck == false)
-				mark3 = " ";
+				colorsMark = " ";
 		}
 		
 		// Active slider of custom colors
-		if(check1 == flag)
+		if(showCustomColors)
 		{
 			// Active slider check
 			if(GUI.Button(new Rect(Screen.width - 200, 100, 128, 64), "Custom Colors?"))
-			check2 = !check2;
+			showSliders = !showSliders;
 			
-			// if slider is flag
-			if(check2 == flag)
+			// if the sliders are shown
+			if(showSliders)
 			{
 				GUI.Label(new Rect(Screen.width - 485, 100, 64, 20), "Red");
 				GUI.Label(new Rect(Screen.width - 385, 100, 64, 20), "Green");
