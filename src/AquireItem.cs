@@ -30,7 +30,6 @@ public class AquireItem : MonoBehaviour {
 	
 	// Called every fixed framerate frame
 	public void FixedUpdate () {
-		Transform tempTrans = transform;
 		// One degree per fixed step with no time scaling; at a 0.02 s timestep that is 50 degrees
 		// per second.
 		transform.Rotate(0,1,0); 		// Will make item spin slowly!
@@ -40,18 +39,18 @@ public class AquireItem : MonoBehaviour {
 			// sweep takes about one second.
 			if(currPosY < (posY + 0.5f))	// Is the item still below .5 above its start height?
 			{
-				Vector3 upPos = tempTrans.position;
+				Vector3 upPos = transform.position;
 				upPos.y = (currPosY + 0.25f * Time.deltaTime);		//hover cube up
-				tempTrans.position = upPos;
+				transform.position = upPos;
 			}
 			else
 				hover = false;
 		} else {
 			if((currPosY) > (posY + 0.25f))	// Is the item still above .25 over its start height?
 			{
-				Vector3 downPos = tempTrans.position;
+				Vector3 downPos = transform.position;
 				downPos.y = (currPosY - 0.25f * Time.deltaTime);	// hover cube down
-				tempTrans.position = downPos;
+				transform.position = downPos;
 			}
 			else
 				hover = true;

@@ -136,7 +136,6 @@ public class Inventory : MonoBehaviour	{
 	/// </summary>
 	public virtual void AddItem (int itemID, Transform item)	{
 
-		bool open = true;
 		int itemReferenceNumber;
 		int maxStack = 0;
 		for (itemReferenceNumber = 0; itemReferenceNumber < ItemDatabase.items.Count; itemReferenceNumber++)	{
@@ -162,20 +161,20 @@ public class Inventory : MonoBehaviour	{
 			}
 		}
 		if (!hasSpace)	{
-			bool full = false;
+			bool hasEmptySlot = false;
 
 			int i;
 			for (i = 0; i < CharacterProperties.inventoryScript.itemSlots.Count; i++)	{	//Find first empty slot
 				// An itemID of 0 or less marks an empty slot, which RemoveItem sets when a stack
 				// runs out.
 				if (((ItemSlot)CharacterProperties.inventoryScript.itemSlots[i].GetComponent(typeof(ItemSlot))).itemID <= 0)	{
-					full = true;
+					hasEmptySlot = true;
 					break;
 				}
 			}
 
 			// This holds only when the loop found an empty slot, and i then indexes that slot.
-			if (full == open)	{
+			if (hasEmptySlot)	{
 				((ItemSlot)CharacterProperties.inventoryScript.itemSlots[i].GetComponent(typeof(ItemSlot))).itemID = itemID;
 				((ItemSlot)CharacterProperties.inventoryScript.itemSlots[i].GetComponent(typeof(ItemSlot))).maxStack = maxStack;
 				((ItemSlot)CharacterProperties.inventoryScript.itemSlots[i].GetComponent(typeof(ItemSlot))).curStack++;

@@ -95,13 +95,9 @@ public class ItemCube : Item {
 		// Called first so the four texts set below replace whatever the base wrote there.
 		base.DisplayItemStats(statsDisplay);
 		
-		Component[] texts = null;
 		// Includes statsDisplay itself; children match by exact name, and a matched one without a
 		// Text component throws.
-		texts = statsDisplay.GetComponentsInChildren <Transform>();
-		Transform tran;
-		foreach (Component t in texts) {
-			tran = t as Transform;
+		foreach (Transform tran in statsDisplay.GetComponentsInChildren <Transform>()) {
 			if (tran.name == "ItemType")
 				tran.transform.GetComponent <Text>().text = cubeType.ToString()+" "+itemType.ToString();
 			else if (tran.name == "Stat 1")

@@ -94,9 +94,7 @@ public class ItemWeapon : Item
 
 	public override void UseItem(Transform slot)
 	{
-		#region "1.5"
 		Debug.Log (itemName + " Equipped.");
-		#endregion
 	}
 	
 	/// <summary>
