@@ -24,17 +24,17 @@ public class SkyProject : MonoBehaviour
     public static Color bottomColor;
     [NonSerialized]
     public static Color fogColor;
-    private Color sunColor;
-    private Color sunHorizonColor;
-    private Color sunColor2;
-    private Color sunHorizonColor2;
-    private Color sunColor3;
-    private Color sunHorizonColor3;
+    private Color sunNightColor;
+    private Color sunHorizonNightColor;
+    private Color sunTwilightColor;
+    private Color sunHorizonTwilightColor;
+    private Color sunDayColor;
+    private Color sunHorizonDayColor;
     private GameObject cameraOfSky;
     private float alpha;
     private bool Lerping;
-    private float frac;
-    private float frac2;
+    private float sunFrac;
+    private float moonFrac;
     private float rainFade;
     private float divTime;
     private GameObject sunTex;
@@ -95,12 +95,12 @@ public class SkyProject : MonoBehaviour
 
     public SkyProject()
     {
-        sunColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
-        sunHorizonColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
-        sunColor2 = new Color(0.2f, 0.3f, 0.4f, 0.5f);
-        sunHorizonColor2 = new Color(0.2f, 0.3f, 0.4f, 0.5f);
-        sunColor3 = new Color(0.2f, 0.3f, 0.4f, 0.5f);
-        sunHorizonColor3 = new Color(0.2f, 0.3f, 0.4f, 0.5f);
+        sunNightColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
+        sunHorizonNightColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
+        sunTwilightColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
+        sunHorizonTwilightColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
+        sunDayColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
+        sunHorizonDayColor = new Color(0.2f, 0.3f, 0.4f, 0.5f);
         Lerping = true;
         divTime = 33000f;
         yearInMonths = 13;
@@ -146,15 +146,15 @@ public class SkyProject : MonoBehaviour
         this.sunHorizonTex = GameObject.Find("/SkySphere/Sun & Moon/SunLight/Sun/SunHorizon");
         // Sun tint with alpha 0, used by Fades at night, so the sun disc fades out instead of
         // being switched off.
-        this.sunColor = new Color(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0f);
-        this.sunHorizonColor = new Color(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0f);
+        this.sunNightColor = new Color(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0f);
+        this.sunHorizonNightColor = new Color(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0f);
         // Sun tint with the material's own alpha, used at sunrise and sunset.
-        this.sunColor2 = new Color(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").a);
-        this.sunHorizonColor2 = new Color(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").a);
+        this.sunTwilightColor = new Color(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").a);
+        this.sunHorizonTwilightColor = new Color(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").a);
         // Sun tint with alpha 0.8, used during the day.
-        this.sunColor3 = new Color(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0.8f);
+        this.sunDayColor = new Color(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0.8f);
         // The horizon glow gets alpha 0 for the day, so the glow shows only at sunrise and sunset.
-        this.sunHorizonColor3 = new Color(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0f);
+        this.sunHorizonDayColor = new Color(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").r, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").g, this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor").b, 0f);
         // Only one of these three branches can match, since ModeOfTheFog has one value; nothing
         // changes when dinamicFog is off.
         if (this.FogSettings.ModeOfTheFog == modeOfTheFog.Linear && this.FogSettings.dinamicFog)
@@ -205,7 +205,7 @@ public class SkyProject : MonoBehaviour
             this.ActualTimeGame.minutes = this.dayMinutes;
             // Starting fraction along the sun arc for a game that begins in Day, so the sun does
             // not jump back to the sunrise helper.
-            this.frac = 0.05454542f;
+            this.sunFrac = 0.05454542f;
             if (this.SeasonsTime == seasonsTime.Spring)
             {
                 this.Temperature.actualTemperature = UnityEngine.Random.Range(this.Temperature.SpringTemperature.DayTemperatureSpring.minimumSpring, this.Temperature.SpringTemperature.DayTemperatureSpring.maximumSpring);
@@ -245,7 +245,7 @@ public class SkyProject : MonoBehaviour
             }
             // Near the end of the arc, so a game that begins at sunset places the sun close to the
             // sunset helper.
-            this.frac = 0.9454537f;
+            this.sunFrac = 0.9454537f;
         }
         if (this.PhaseOfTheDay == phaseOfTheDay.Night)
         {
@@ -1595,7 +1595,7 @@ public class SkyProject : MonoBehaviour
     /// </summary>
     public virtual void MeshColors()
     {
-        Mesh mesh = ((MeshFilter)this.GetComponent(typeof(MeshFilter))).sharedMesh;
+        Mesh mesh = this.GetComponent<MeshFilter>().sharedMesh;
         Vector2[] uvs = mesh.uv;
         Color[] colors = new Color[uvs.Length];
         for (int i = 0; i < uvs.Length; i++)
@@ -1960,7 +1960,7 @@ public class SkyProject : MonoBehaviour
     {
         if (this.sunRise || this.day || this.sunSet)
         {
-            this.frac2 = 0f;
+            this.moonFrac = 0f;
             if (this.LightSettings.Sun != null && this.LightSettings.dinamicLight)
             {
                 if (this.LightSettings.Moon != null)
@@ -1969,7 +1969,7 @@ public class SkyProject : MonoBehaviour
                 }
                 // Speed is timeSpeed / divTime per second. At timeSpeed 100 and divTime 52000, the
                 // sun covers about 0.0019 of the arc each second.
-                this.frac += Time.deltaTime * (this.ActualTimeGame.timeSpeed / this.divTime);
+                this.sunFrac += Time.deltaTime * (this.ActualTimeGame.timeSpeed / this.divTime);
                 Vector3 center = (this.GeneralSettings.Helpers.sunrise.position + this.GeneralSettings.Helpers.sunset.position) * 0.5f;
                 // Lowering the centre by 0.1 makes Slerp bend upward between the helpers. If the
                 // two helper vectors pointed exactly opposite each other, the arc direction would
@@ -1977,10 +1977,10 @@ public class SkyProject : MonoBehaviour
                 center = new Vector3(center.x, center.y - 0.1f, center.z);
                 Vector3 riseRelCenter = this.GeneralSettings.Helpers.sunrise.position - center;
                 Vector3 setRelCenter = this.GeneralSettings.Helpers.sunset.position - center;
-                // Vector3.Slerp clamps t to 0..1, so once frac passes 1 the sun stays at the
+                // Vector3.Slerp clamps t to 0..1, so once sunFrac passes 1 the sun stays at the
                 // sunset helper. Interpolation is relative to the centre, which is then added
                 // back.
-                this.LightSettings.Sun.transform.position = Vector3.Slerp(riseRelCenter, setRelCenter, this.frac);
+                this.LightSettings.Sun.transform.position = Vector3.Slerp(riseRelCenter, setRelCenter, this.sunFrac);
                 this.LightSettings.Sun.transform.position = this.LightSettings.Sun.transform.position + center;
             }
         }
@@ -1994,16 +1994,16 @@ public class SkyProject : MonoBehaviour
     {
         if (this.night)
         {
-            this.frac = 0f;
+            this.sunFrac = 0f;
             if (this.LightSettings.Moon != null && this.LightSettings.moonInGame)
             {
                 this.LightSettings.Moon.SetActive(true);
-                this.frac2 += Time.deltaTime * (this.ActualTimeGame.timeSpeed / 24000f);
+                this.moonFrac += Time.deltaTime * (this.ActualTimeGame.timeSpeed / 24000f);
                 Vector3 center = (this.GeneralSettings.Helpers.sunrise.position + this.GeneralSettings.Helpers.sunset.position) * 0.5f;
                 center = new Vector3(center.x, center.y - 0.1f, center.z);
                 Vector3 riseRelCenter = this.GeneralSettings.Helpers.sunrise.position - center;
                 Vector3 setRelCenter = this.GeneralSettings.Helpers.sunset.position - center;
-                this.LightSettings.Moon.transform.position = Vector3.Slerp(riseRelCenter, setRelCenter, this.frac2);
+                this.LightSettings.Moon.transform.position = Vector3.Slerp(riseRelCenter, setRelCenter, this.moonFrac);
                 this.LightSettings.Moon.transform.position = this.LightSettings.Moon.transform.position + center;
             }
         }
@@ -2022,18 +2022,18 @@ public class SkyProject : MonoBehaviour
         }
         if (this.sunRise || this.sunSet)
         {
-            this.sunTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunColor2, this.timeLerpSun));
-            this.sunHorizonTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunHorizonColor2, this.timeLerpSun));
+            this.sunTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunTwilightColor, this.timeLerpSun));
+            this.sunHorizonTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunHorizonTwilightColor, this.timeLerpSun));
         }
         if (this.day)
         {
-            this.sunTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunColor3, this.timeLerpSun));
-            this.sunHorizonTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunHorizonColor3, this.timeLerpSun));
+            this.sunTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunDayColor, this.timeLerpSun));
+            this.sunHorizonTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunHorizonDayColor, this.timeLerpSun));
         }
         if (this.night)
         {
-            this.sunTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunColor, this.timeLerpSun));
-            this.sunHorizonTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunHorizonColor, this.timeLerpSun));
+            this.sunTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunNightColor, this.timeLerpSun));
+            this.sunHorizonTex.GetComponent<Renderer>().material.SetColor("_TintColor", Color.Lerp(this.sunHorizonTex.GetComponent<Renderer>().material.GetColor("_TintColor"), this.sunHorizonNightColor, this.timeLerpSun));
         }
         this.timeLerpSun = 0f;
     }
